@@ -23,6 +23,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
         private string sVdfFile;
         private string sGrpFile;
         private AxVDProLib5.AxVDPro VD;
+        private ESRI.ArcGIS.Controls.AxMapControl ESRIMap;
         private bool gbEntireDataset;
         private bool gbExportAllFields;
 
@@ -179,7 +180,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                     for (int lcv2 = 0; lcv2 <= loopTo1; lcv2++)
                                     {
                                         FeatureLayer ftlyr;
-                                        ftlyr = (FeatureLayer)clyr.get_Layer(lcv2);
+                                        ftlyr = (FeatureLayer)clyr[lcv2];
                                         pTable = ftlyr as ESRI.ArcGIS.Geodatabase.ITable;
                                         if (pTable is object)
                                             functionReturnValue = checked(functionReturnValue + DumpToVD((ESRI.ArcGIS.Geodatabase.Table)pTable, pFilter, pEnvelope, ftlyr.Name));
@@ -333,7 +334,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                         {
                             for (int lcv2 = 0, loopTo = pGeomColl.GeometryCount - 1; lcv2 <= loopTo; lcv2++)
                             {
-                                var pLine = pGeomColl.Geometry[lcv2];
+                                var pLine = pGeomColl.get_Geometry(lcv2);
                                 var ptCol = (IPointCollection)pLine;
                                 object[] p2d;
                                 // Lines of up to 32,000 points are copied whole. Longer ones are
@@ -344,7 +345,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                     var loopTo1 = checked(ptCol.PointCount - 1);
                                     for (int lcv3 = 0; lcv3 <= loopTo1; lcv3++)
                                     {
-                                        var ptMine = ptCol.Point[lcv3];
+                                        var ptMine = ptCol.get_Point(lcv3);
                                         p2d[lcv3] = new object[] { ptMine.X, ptMine.Y };
                                     }
                                 }
@@ -368,7 +369,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                     // point is appended after the loop.
                                     for (int iPtr = 0, loopTo2 = iHiLimit; (iStep >= 0 ? iPtr <= loopTo2 : iPtr >= loopTo2); iPtr += iStep)
                                     {
-                                        ptMine = ptCol.Point[iPtr];
+                                        ptMine = ptCol.get_Point(iPtr);
                                         p2d[checked(p2d.Length - 1)] = new object[] { ptMine.X, ptMine.Y };
                                         // The array is grown one slot ahead of each write, so
                                         // after the loop its final slot is still empty and is
@@ -377,7 +378,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                     }
 
                                     // Add the last point
-                                    ptMine = ptCol.Point[checked(ptCol.PointCount - 1)];
+                                    ptMine = ptCol.get_Point(checked(ptCol.PointCount - 1));
                                     p2d[checked(p2d.Length - 1)] = new object[] { ptMine.X, ptMine.Y };
                                 }
 
@@ -395,23 +396,23 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                         p2d[0] = new object[] { (ptCol.get_Point(0).X + ptCol.get_Point(1).X) / 2.0d, (ptCol.get_Point(0).Y + ptCol.get_Point(1).Y) / 2.0d };
                                     // The first vertex (or the midpoint above) is the insertion
                                     // point. The rest of the vertex array is not used for text.
-                                    var vdtext = VD.ActiveDocument.Entities.AddText(Conversions.ToString(row.get_Value(iTextIndex)), RuntimeHelpers.GetObjectValue(p2d[0]), 0d);
+                                    var vdtext = VD.ActiveDocument.Entities.AddText(Conversions.ToString(row[iTextIndex]), RuntimeHelpers.GetObjectValue(p2d[0]), 0d);
                                     vdtext.HorJustify = VDProLib5.VdConstHorJust.VdTextJustifyCenter;
 
                                     // get the text height if any
                                     if (vdtext is object)
                                     {
                                         if (row.Fields.FindField("TEXTHEIGHT") >= 0)
-                                            vdtext.Height = Conversions.ToDouble(row.get_Value(row.Fields.FindField("TEXTHEIGHT")));
+                                            vdtext.Height = Conversions.ToDouble(row[row.Fields.FindField("TEXTHEIGHT")]);
                                         if (row.Fields.FindField("TEXTANGLE") >= 0)
                                         {
                                             // TEXTANGLE is converted from degrees to radians.
                                             // Example: 90 becomes about 1.5708.
-                                            vdtext.Rotation = Conversions.ToDouble(Operators.DivideObject(Operators.MultiplyObject(row.get_Value(row.Fields.FindField("TEXTANGLE")), Math.PI), 180));
+                                            vdtext.Rotation = Conversions.ToDouble(Operators.DivideObject(Operators.MultiplyObject(row[row.Fields.FindField("TEXTANGLE")], Math.PI), 180));
                                         }
                                     }
                                 }
-                                else if (this.gbEntireDataset | testPointInsideRectangle(ptCol.Point[ptCol.PointCount / 2], tile.LowerLeft.X, tile.LowerLeft.Y, tile.Height, tile.Width))
+                                else if (this.gbEntireDataset | testPointInsideRectangle(ptCol.get_Point(ptCol.PointCount / 2), tile.LowerLeft.X, tile.LowerLeft.Y, tile.Height, tile.Width))
                                 {
                                     vdPolyline vPoly = VD.ActiveDocument.Entities.AddPolyLine(p2d);
 
@@ -458,7 +459,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                 // fields that exist are written.
                 if (XPropList[xprop] > -1)
                 {
-                    fig.XProperties.AddXProperty(xprop, VdConstXPropType.VdXPropTypeCharacter, row.get_Value(XPropList[xprop]).ToString());
+                    fig.XProperties.AddXProperty(xprop, VdConstXPropType.VdXPropTypeCharacter, row[XPropList[xprop]].ToString());
                 }
             }
 
@@ -470,7 +471,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                     // The fixed keys are skipped here so that no field is written twice when all
                     // fields are exported.
                     if (!XPropList.ContainsKey(row.Fields.get_Field(lcv).Name))
-                        fig.XProperties.AddXProperty(row.Fields.get_Field(lcv).Name, VdConstXPropType.VdXPropTypeCharacter, row.get_Value(lcv).ToString());
+                        fig.XProperties.AddXProperty(row.Fields.get_Field(lcv).Name, VdConstXPropType.VdXPropTypeCharacter, row[lcv].ToString());
                 }
             }
         }

@@ -7,7 +7,6 @@ namespace ESRI.ArcGIS.Carto
     [ComImport]
     [Guid("BA119BC4-939A-11D2-A2F4-080009B6F22B")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
     public interface ICompositeLayer
     {
         /// <summary>

@@ -7,7 +7,6 @@ namespace ESRI.ArcGIS.Geodatabase
     [ComImport]
     [Guid("D4803EE7-79F4-11D0-97FC-0080C7F79481")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
     public interface ICursor
     {
         /// <summary>

@@ -7,7 +7,6 @@ namespace ESRI.ArcGIS.Geodatabase
     [ComImport]
     [Guid("FDFEBD93-ED75-11D0-9A95-080009EC734B")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
     public interface IQueryFilter
     {
         /// <summary>

@@ -7,7 +7,6 @@ namespace ESRI.ArcGIS.Geodatabase
     [ComImport]
     [Guid("FCB01CB4-9F0B-11D0-BEC7-00805F7C4268")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
     public interface IRow : IRowBuffer
     {
         /// <summary>

@@ -8,7 +8,6 @@ namespace ESRI.ArcGIS.Geometry
     [ComImport]
     [Guid("BD2503EF-DEA7-11D0-867F-0000F8751720")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    [TypeIdentifier]
     public interface IEnumGeometry
     {
         /// <summary>
