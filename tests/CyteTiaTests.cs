@@ -42,6 +42,7 @@ public class CyteTiaTests
         map.addLayerFromFile(data.File("roads.lyr", "<layer name=\"Roads\" source=\"roads.shp\"/>"));
         Assert.Equal(2, map.layerCount());
         Assert.Equal("Roads", map.getLayerName(1));
+        Assert.Equal("Layer Files|*.lyr|Document Files|*.mxd|All Files|*.*", map.getLayerFilterList());
 
         map.addLayerFromFile(data.File("all.mxd", "<map>" + Group + "<layer name=\"Roads\" source=\"roads.shp\"/></map>"));
 

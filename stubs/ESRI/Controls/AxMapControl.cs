@@ -197,11 +197,8 @@ namespace ESRI.ArcGIS.Controls
 
         private IPoint ToMap(System.Drawing.Point pixel)
         {
-            return new Point
-            {
-                X = extent.XMin + pixel.X * extent.Width / Math.Max(1, ClientSize.Width),
-                Y = extent.YMax - pixel.Y * extent.Height / Math.Max(1, ClientSize.Height)
-            };
+            return new Point(extent.XMin + pixel.X * extent.Width / Math.Max(1, ClientSize.Width),
+                             extent.YMax - pixel.Y * extent.Height / Math.Max(1, ClientSize.Height));
         }
 
         private static int ButtonOf(MouseEventArgs e)

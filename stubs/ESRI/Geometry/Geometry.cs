@@ -131,10 +131,6 @@ namespace ESRI.ArcGIS.Geometry
 
     public class Point : GeometryBase, IPoint
     {
-        public Point()
-        {
-        }
-
         internal Point(double x, double y)
         {
             X = x;
