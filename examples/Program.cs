@@ -15,7 +15,7 @@ static class Program
     [STAThread]
     static void Main(string[] args)
     {
-        var form = new Form { Text = "Belleno map", Width = 640, Height = 480 };
+        var form = new Form { Text = "Map", Width = 640, Height = 480 };
         var map = new CyteTia { Dock = DockStyle.Fill };
         form.Controls.Add(map);
         foreach (string file in args) map.addLayerFromFile(file);
