@@ -109,15 +109,15 @@ namespace ESRI.ArcGIS.Geodatabase
 
         public int FindField(string Name) => TableFields.FindField(Name);
 
-        public int RowCount(IQueryFilter QueryFilter) => Rows(QueryFilter).Count();
+        public int RowCount(IQueryFilter QueryFilter) => Selected(QueryFilter).Count();
 
         /// <summary>Each row is a feature of its own, so recycling or not, a row may be kept.</summary>
-        public ICursor Search(IQueryFilter QueryFilter, bool Recycling) => new Cursor(Rows(QueryFilter).GetEnumerator());
+        public ICursor Search(IQueryFilter QueryFilter, bool Recycling) => new Cursor(Selected(QueryFilter)
+            .Select(r => (IRow)new Feature(TableFields, GeometryBase.FromNts(r.Key, SpatialReference), (object[])r.Value.Clone())).GetEnumerator());
 
-        private IEnumerable<IRow> Rows(IQueryFilter filter)
+        private IEnumerable<KeyValuePair<Nts.Geometry, object[]>> Selected(IQueryFilter filter)
         {
-            var selects = filter == null ? (r => true) : ((QueryFilter)filter).Predicate(this);
-            return records.Where(selects).Select(r => (IRow)new Feature(TableFields, GeometryBase.FromNts(r.Key, SpatialReference), (object[])r.Value.Clone()));
+            return filter == null ? records : records.Where(((QueryFilter)filter).Predicate(this));
         }
     }
 
