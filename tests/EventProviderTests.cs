@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using AxVDProLib5;
 using VDProLib5;
@@ -55,8 +56,12 @@ public class EventProviderTests
         Assert.Equal(3, second);
     }
 
+    // A provider that nothing holds any more once its handler is added.
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void AddAndDrop(AxVDPro vd, _DVdrawEvents_AfterAddEntityEventHandler handler) => CreateProvider(vd).AfterAddEntity += handler;
+
     [Fact]
-    public void DisposeUndoesEveryConnection()
+    public void DisposeOrFinalizationUndoesEveryConnection()
     {
         var vd = new AxVDPro();
         var events = CreateProvider(vd);
@@ -65,6 +70,13 @@ public class EventProviderTests
         events.MouseDown += () => count++;
 
         ((IDisposable)events).Dispose();
+        AddPoint(vd);
+
+        Assert.Equal(0, count);
+
+        AddAndDrop(vd, () => count++);
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
         AddPoint(vd);
 
         Assert.Equal(0, count);

@@ -8,13 +8,20 @@ namespace VDProLib5
     {
         
         // Methods
-        // Dispose calls Finalize by name, as in the generated provider.
-#pragma warning disable CS0465
         /// <summary>
-        /// Unadvises every helper still in the list and releases the connection point, under the
-        /// same lock as the event accessors. As finalization work it throws nothing.
+        /// The garbage collector's finalization of a provider that was never disposed.
         /// </summary>
-        public void Finalize()
+        ~_DVdrawEvents_EventProvider()
+        {
+            this.ReleaseConnections();
+        }
+        
+        /// <summary>
+        /// The finalization work, which Dispose also runs: unadvises every helper still in the list
+        /// and releases the connection point, under the same lock as the event accessors. It throws
+        /// nothing.
+        /// </summary>
+        private void ReleaseConnections()
         {
             int count;
             int index;
@@ -45,6 +52,5 @@ namespace VDProLib5
                 }
             }
         }
-#pragma warning restore CS0465
     }
 }

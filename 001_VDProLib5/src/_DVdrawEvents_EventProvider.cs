@@ -4728,7 +4728,7 @@ namespace VDProLib5
         {
             // Runs before SuppressFinalize: if it throws, suppression is never reached and the
             // finalizer still runs later.
-            this.Finalize();
+            this.ReleaseConnections();
             // Keeps the garbage collector from running the finalizer again for this object once
             // the work above has completed.
             GC.SuppressFinalize(this);
