@@ -124,12 +124,14 @@ public class CyteTiaTests
     public void NumEntitiesCountsFeatureAndGroupLayersInTheWindow()
     {
         var data = Towns();
-        var map = Load(data, "<map>" + Group + "<layer name=\"Towns\" source=\"towns.shp\"/></map>", ".mxd");
+        var map = Load(data, "<map>" + Group + "<layer name=\"Towns\" source=\"towns.shp\"/><group name=\"Mixed\"><group name=\"Inner\"/><layer name=\"Roads\" source=\"roads.shp\"/></group></map>", ".mxd");
         var window = new ItpsMapControl.Extents(5, -1, 11, 6);
 
         Assert.Equal(1, map.getNumEntities(window, new[] { "Towns" }));
         Assert.Equal(2, map.getNumEntities(window, new[] { "All" }));
         Assert.Equal(3, map.getNumEntities(window, new[] { "All", null, "Towns", "towns" }));
+        // A member that is no feature layer, such as a nested group, is passed over.
+        Assert.Equal(1, map.getNumEntities(window, new[] { "Mixed" }));
     }
 
     [Fact]

@@ -128,15 +128,15 @@ public class EsriBkgrndTests
     }
 
     [Fact]
-    public void GroupMemberThatIsNoFeatureLayerEndsTheExportWithTheCountSoFar()
+    public void GroupMemberThatIsNoFeatureLayerIsPassedOver()
     {
         var data = new MapData().Shapefile("towns", new[] { Pt(1, 1), Pt(2, 2) }, i => new object[] { "T" }, "TOID");
-        var exporter = Exporter(data, "<layer name=\"Towns\" source=\"towns.shp\"/><group name=\"Outer\"><group name=\"Inner\"/></group>", "Towns", "Outer", "Towns");
+        var exporter = Exporter(data, "<layer name=\"Towns\" source=\"towns.shp\"/><group name=\"Outer\"><group name=\"Inner\"/><layer name=\"Towns\" source=\"towns.shp\"/></group>", "Towns", "Outer", "Towns");
         var messages = new List<string>();
         exporter.add_statusUpdate(messages.Add);
 
-        Assert.Equal(2, Export(exporter, new AxVDPro()));
-        Assert.Equal(new[] { "Exporting " }, messages);
+        Assert.Equal(6, Export(exporter, new AxVDPro()));
+        Assert.Equal(new[] { "Exporting ", "Exporting  (Complete)" }, messages);
     }
 
     [Fact]

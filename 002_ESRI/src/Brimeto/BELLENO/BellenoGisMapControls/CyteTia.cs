@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Brimeto.BELLENO.BellenoGisMapControls
@@ -37,16 +38,18 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
             }
             catch (Exception x)
             {
-                // A failure to create the controls is only shown in a message box, so ESRIMAP can
-                // still be null after construction.
+                // A failure to create the controls is shown in a message box and then passed on, so
+                // no CyteTia is left without its map.
                 MessageBox.Show("err:" + x.Message);
+                throw;
             }
         }
 
 
         /// <summary>
         /// Returns matching values from slot 1 onward, and slot 0 is never filled. It returns null
-        /// when it pans to a point feature, and an empty array when no layer or field matches.
+        /// when it pans to a point feature, and an empty array when no layer or field matches. An
+        /// error during the search is passed on to the caller.
         /// </summary>
         public string[] search(string sLayer, string sField, string sSearch, bool bPanToFirstResult)
         {
@@ -102,6 +105,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                         if (pFeature.Shape.GeometryType == ESRI.ArcGIS.Geometry.esriGeometryType.esriGeometryPoint)
                                         {
                                             ESRIMAP.CenterAt((ESRI.ArcGIS.Geometry.IPoint)pFeature.Shape);
+                                            if (Marshal.IsComObject(pRowCursor)) Marshal.ReleaseComObject(pRowCursor);
                                             return null;
                                         }
                                     }
@@ -118,6 +122,9 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                 sOut[iFound] = Convert.ToString(pRow[iIndexId]);
                                 pRow = pRowCursor.NextRow();
                             }
+                            // The cursor is released at once, so that it holds no data source lock
+                            // until garbage collection.
+                            if (Marshal.IsComObject(pRowCursor)) Marshal.ReleaseComObject(pRowCursor);
                         }
                         break;
                     }
@@ -125,6 +132,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
             }
             catch (Exception)
             {
+                throw;
             }
             return sOut;
         }
@@ -216,9 +224,9 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                     ESRI.ArcGIS.Carto.ICompositeLayer pCompLayer = theGroupLayer as ESRI.ArcGIS.Carto.ICompositeLayer;
                                     for (int ji = 0; ji <= pCompLayer.Count - 1; ji++)
                                     {
-                                        // The hard cast throws if a child of the group layer is
-                                        // not a FeatureLayer.
-                                        ESRI.ArcGIS.Carto.FeatureLayer theFLayer = (ESRI.ArcGIS.Carto.FeatureLayer)pCompLayer[ji];
+                                        // A child of the group layer that is not a FeatureLayer,
+                                        // such as a nested group, is passed over.
+                                        ESRI.ArcGIS.Carto.FeatureLayer theFLayer = pCompLayer[ji] as ESRI.ArcGIS.Carto.FeatureLayer;
                                         ESRI.ArcGIS.Geodatabase.ITable theTable = theFLayer as ESRI.ArcGIS.Geodatabase.ITable;
                                         if (theTable != null) cPixels = cPixels + theTable.RowCount(pSpatialFlt);
                                     }

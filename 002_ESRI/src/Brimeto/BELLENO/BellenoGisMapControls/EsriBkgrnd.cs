@@ -3,6 +3,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Carto;
@@ -122,7 +123,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
 
         /// <summary>
         /// Returns the number of features processed across all listed layers. Any exception ends
-        /// the export early and returns the count reached so far.
+        /// the export and is passed on to the caller.
         /// </summary>
         int IMapBkgrnd.createBackgroundVdf(AxVDProLib5.AxVDPro VD, ItpsMapControl.Extents window)
         {
@@ -175,12 +176,12 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                     ICompositeLayer clyr = lyr as ICompositeLayer;
                                     var loopTo1 = checked(clyr.Count - 1);
                                     // Every member of a group layer is cast to FeatureLayer. A
-                                    // member of any other kind throws, and the exception stops the
-                                    // whole export.
+                                    // member of any other kind, such as a nested group, is passed
+                                    // over.
                                     for (int lcv2 = 0; lcv2 <= loopTo1; lcv2++)
                                     {
                                         FeatureLayer ftlyr;
-                                        ftlyr = (FeatureLayer)clyr[lcv2];
+                                        ftlyr = clyr[lcv2] as FeatureLayer;
                                         pTable = ftlyr as ESRI.ArcGIS.Geodatabase.ITable;
                                         if (pTable is object)
                                             functionReturnValue = checked(functionReturnValue + DumpToVD((ESRI.ArcGIS.Geodatabase.Table)pTable, pFilter, pEnvelope, ftlyr.Name));
@@ -200,6 +201,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                 ProjectData.SetProjectError(e);
                 Exception ex = e;
                 ProjectData.ClearProjectError();
+                throw;
             }
             finally
             {
@@ -272,6 +274,9 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                 }
                 row = pCursor.NextRow();
             }
+            // The cursor is released at once, so that it holds no data source lock until garbage
+            // collection.
+            if (Marshal.IsComObject(pCursor)) Marshal.ReleaseComObject(pCursor);
 
             Trace.WriteLine("No of entities created=" + lcv.ToString());
             return lcv;
