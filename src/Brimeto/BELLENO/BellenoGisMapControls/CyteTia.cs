@@ -57,7 +57,6 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
             ESRI.ArcGIS.Carto.ILayer pLayer;
             ESRI.ArcGIS.Geodatabase.ITable pTable;
             string[] sOut = new string[21];
-            string s;
             ESRI.ArcGIS.Geodatabase.IQueryFilter pQfilter;
             ESRI.ArcGIS.Geodatabase.ICursor pRowCursor;
             int iFound;
@@ -67,10 +66,8 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
 
             try
             {
-                s = sField;
-
                 // An empty field name returns the 21-slot array with every slot null.
-                if (s.Length == 0) return sOut;
+                if (sField.Length == 0) return sOut;
 
                 for (i = 0; i <= this.ESRIMAP.LayerCount - 1; i++)
                 {
@@ -81,13 +78,13 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                     if (string.Compare(pLayer.Name, sLayer, true) == 0)
                     {
                         pTable = pLayer as ESRI.ArcGIS.Geodatabase.ITable;
-                        iIndexId = pTable.FindField(s);
+                        iIndexId = pTable.FindField(sField);
                         if (iIndexId > -1)
                         {
                             pQfilter = new ESRI.ArcGIS.Geodatabase.QueryFilter();
                             // Single quotes in the search text are doubled so they stay inside the
                             // SQL literal. For example, O'Neil becomes '%O''NEIL%'.
-                            pQfilter.WhereClause = "UPPER(\"" + s + "\") Like " + "'%" + sSearch.ToUpper().Trim().Replace("'", "''") + "%'";
+                            pQfilter.WhereClause = "UPPER(\"" + sField + "\") Like " + "'%" + sSearch.ToUpper().Trim().Replace("'", "''") + "%'";
                             // With a recycling cursor the same row object can be reused on each
                             // NextRow, so values are read straight away and rows are not kept.
                             pRowCursor = pTable.Search(pQfilter, true);
@@ -174,14 +171,14 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
         {
             ESRI.ArcGIS.Geometry.Envelope Env;
             ESRI.ArcGIS.Geodatabase.ISpatialFilter pSpatialFlt;
-            int cPixels;
+            int cEntities;
             int i;
             ESRI.ArcGIS.Carto.ILayer pLayer;
-            cPixels = 0;
+            cEntities = 0;
             pSpatialFlt = new ESRI.ArcGIS.Geodatabase.SpatialFilter();
             Env = new ESRI.ArcGIS.Geometry.Envelope();
             Env.PutCoords(window.xMin, window.yMin, window.xMax, window.yMax);
-            pSpatialFlt.Geometry = (ESRI.ArcGIS.Geometry.IGeometry)Env;
+            pSpatialFlt.Geometry = Env;
             // The envelope takes the map's spatial reference, so the window is read in map
             // coordinates.
             pSpatialFlt.Geometry.SpatialReference = ESRIMAP.SpatialReference;
@@ -211,7 +208,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                     {
                                         Trace.WriteLine("About to get Rowcount");
                                         if (pSpatialFlt == null) Trace.WriteLine("Filter is NOTHING");
-                                        cPixels += theTable.RowCount(pSpatialFlt);
+                                        cEntities += theTable.RowCount(pSpatialFlt);
                                     }
                                     HandledLayer = true;
                                 }
@@ -228,7 +225,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                         // such as a nested group, is passed over.
                                         ESRI.ArcGIS.Carto.FeatureLayer theFLayer = pCompLayer[ji] as ESRI.ArcGIS.Carto.FeatureLayer;
                                         ESRI.ArcGIS.Geodatabase.ITable theTable = theFLayer as ESRI.ArcGIS.Geodatabase.ITable;
-                                        if (theTable != null) cPixels = cPixels + theTable.RowCount(pSpatialFlt);
+                                        if (theTable != null) cEntities = cEntities + theTable.RowCount(pSpatialFlt);
                                     }
                                 }
                                 HandledLayer = true;
@@ -237,7 +234,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                     }
                 }
             }
-            return cPixels;
+            return cEntities;
         }
 
         public ESRI.ArcGIS.Controls.AxMapControl BellenoGetMapControl()
@@ -334,8 +331,6 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                 case 1: //  LEFT BUTTON
                     if (gDragStatus == eDragStatus.StartDrag)
                     {
-                        gDragStatus = eDragStatus.StartDrag;
-
                         // TrackRectangle blocks while the user drags a box, then the map zooms to
                         // that box; the Dragging state stops it starting again.
                         ESRIMAP.Extent = ESRIMAP.TrackRectangle();
