@@ -2,7 +2,6 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ESRI.ArcGIS.Geodatabase;
@@ -111,7 +110,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
         }
         #endregion
 
-        #region MyRegion
+        #region Constructor
         public EsriBkgrnd(ESRI.ArcGIS.Controls.AxMapControl mapControl)
         {
             this.ESRIMap = mapControl;
@@ -196,15 +195,9 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                 Trace.WriteLine("Exporting " + StatusMessage + " (Complete)");
 
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                ProjectData.SetProjectError(e);
-                Exception ex = e;
-                ProjectData.ClearProjectError();
                 throw;
-            }
-            finally
-            {
             }
 
             return functionReturnValue;
@@ -231,7 +224,6 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
 
             // Field indexes are looked up once per table and reused for every row in it.
             var PropToAddList = new Dictionary<string, int>();
-            PropToAddList.Clear();
             PropToAddList.Add("TOID", tab.FindField("TOID"));
             PropToAddList.Add("THEME", tab.FindField("THEME"));
             PropToAddList.Add("FEATCODE", tab.FindField("FEATCODE"));
@@ -346,7 +338,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                 // thinned below.
                                 if (ptCol.PointCount <= 32000)
                                 {
-                                    p2d = new object[checked(ptCol.PointCount - 1 + 1)];
+                                    p2d = new object[ptCol.PointCount];
                                     var loopTo1 = checked(ptCol.PointCount - 1);
                                     for (int lcv3 = 0; lcv3 <= loopTo1; lcv3++)
                                     {
@@ -372,7 +364,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                     // spans. Example: 70,000 points give 3 blocks, so indices 0,
                                     // 3, 6 ... 69,999 are kept, about 23,334 points, and the last
                                     // point is appended after the loop.
-                                    for (int iPtr = 0, loopTo2 = iHiLimit; (iStep >= 0 ? iPtr <= loopTo2 : iPtr >= loopTo2); iPtr += iStep)
+                                    for (int iPtr = 0; iPtr <= iHiLimit; iPtr += iStep)
                                     {
                                         ptMine = ptCol.get_Point(iPtr);
                                         p2d[checked(p2d.Length - 1)] = new object[] { ptMine.X, ptMine.Y };
@@ -401,7 +393,7 @@ namespace Brimeto.BELLENO.BellenoGisMapControls
                                         p2d[0] = new object[] { (ptCol.get_Point(0).X + ptCol.get_Point(1).X) / 2.0d, (ptCol.get_Point(0).Y + ptCol.get_Point(1).Y) / 2.0d };
                                     // The first vertex (or the midpoint above) is the insertion
                                     // point. The rest of the vertex array is not used for text.
-                                    var vdtext = VD.ActiveDocument.Entities.AddText(Conversions.ToString(row[iTextIndex]), RuntimeHelpers.GetObjectValue(p2d[0]), 0d);
+                                    var vdtext = VD.ActiveDocument.Entities.AddText(Conversions.ToString(row[iTextIndex]), p2d[0], 0d);
                                     vdtext.HorJustify = VDProLib5.VdConstHorJust.VdTextJustifyCenter;
 
                                     // get the text height if any
